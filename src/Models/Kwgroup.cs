@@ -1,0 +1,8 @@
+namespace App.Models
+{
+    public class Kwgroup
+    {
+        public int id;
+        public string name;
+    }
+}

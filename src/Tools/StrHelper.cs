@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Security.Cryptography;
+using System.Text.RegularExpressions;
+using System.Windows.Forms;
+
+namespace App.Tools
+{
+    class StrHelper
+    {
+        public static List<string> SplitTxt(String text, string spt)
+        {
+            String[] kws = text.Split(new string[] { spt }, System.StringSplitOptions.None);
+
+            List<string> lst = new List<string>(kws);
+            lst.Remove("");
+            return lst;
+        }
+
+        /// <summary>
+        /// 替换字符串
+        /// </summary>
+        /// <param name="str">原字符串</param>
+        /// <param name="rstr">替换字符串</param>
+        /// <param name="cstr">被替换字符串</param>
+        /// <returns></returns>
+        public static string replaceOnce(string str, string rstr, string cstr)
+        {
+            string sKW = cstr;
+            string replaceUrl = rstr;
+            string data = str;
+            //防止子字符串重复，在两边添加标识
+
+
+            data = "=)=)=)=)=)=)" + data + "=)=)=)=)=)=)";
+            List<string> llstk = App.Tools.StrHelper.SplitTxt(data, sKW);
+            string newart = "";
+            for (int i = 0; i < llstk.Count; i++)
+            {
+                if (i == 0)
+                    newart = llstk[i];
+                else if (i == 1)
+                    newart += replaceUrl + llstk[i];
+                else
+                    newart += sKW + llstk[i];
+            }
+            newart = newart.Replace("=)=)=)=)=)=)", "");
+            return newart;
+
+        }
+        public static string replaceOnceReg(string str, string rstr, string cstr)
+        {
+           
+            string newart = str;
+            Regex reg = new Regex(rstr);
+            newart = reg.Replace(newart, cstr, 1);
+            return newart;
+        }
+        public static string getSubString(string strSource, string strIndexOf, string strLastOf)
+        {
+            string sReturn = string.Empty;
+            int iIndex = strSource.IndexOf(strIndexOf);
+            if (iIndex > -1)
+            {
+                string strTemp = strSource.Substring(iIndex + strIndexOf.Length);
+                if (!string.IsNullOrEmpty(strTemp))
+                {
+                    int iLast = strTemp.IndexOf(strLastOf);
+                    if (iLast > -1)
+                        sReturn = strTemp.Substring(0, iLast);
+                }
+            }
+            return sReturn;
+        }
+        public static long getUnixtime()
+        {
+            long curTime;
+            System.DateTime date = System.DateTime.Now;
+            date = date.ToUniversalTime();//我们需要世界标准时间的秒数。
+            curTime = (date.Ticks - 621355968000000000) / 10000000;
+            return curTime;
+        }
+        /// <summary>
+        /// 字符串时间转Unixtime
+        /// </summary>
+        /// <param name="time"></param>
+        /// <returns></returns>
+        public static long timetoUnixtime(string time)
+        {
+            long curTime;
+            System.DateTime date = System.DateTime.Parse(time);
+
+            date = date.ToUniversalTime();//我们需要世界标准时间的秒数。
+          
+            curTime = (date.Ticks - 621355968000000000) / 10000000;
+            return curTime;
+        }
+        public static System.DateTime unixtimeTodatetime(long unixTimeStamp)
+        {
+            System.DateTime dtDateTime = System.TimeZone.CurrentTimeZone.ToLocalTime(new DateTime(1970, 1, 1));
+            dtDateTime = dtDateTime.AddSeconds(unixTimeStamp);
+            return dtDateTime;
+
+        }
+        public static string safefilename(string illegal)
+        {
+
+            string regexPattern = new string(Path.GetInvalidFileNameChars()) + new string(Path.GetInvalidPathChars());//去掉文件名和路径中的非法字符
+
+            string regexReplace = regexPattern;
+
+            foreach (char r in regexReplace)
+            {
+                illegal = illegal.Replace(r.ToString(), "");
+            }
+
+            return illegal;
+        }
+
+        /// <summary>
+        /// SQL字符串转义单引号
+        /// </summary>
+        public static string sqlEscape(string value)
+        {
+            return value == null ? null : value.Replace("'", "''");
+        }
+
+    }
+}
