@@ -461,7 +461,7 @@ namespace App
                     }
                     postsite = Site;
                 }
-                Article article = testArticle.getarticle();
+                Models.Article article = testArticle.getarticle();
                 // The module receives one JSON object with Article and Site properties, e.g.
                 // {"Article":{...},"Site":{...}}.
                 string json = JsonConvert.SerializeObject(new { Article = article, Site = postsite });

@@ -1,4 +1,4 @@
-using App.Api.ApiModels.PostDll;
+using static App.Api.ApiModels.PostDll;
 using App.Models;
 using App.Tools;
 using Newtonsoft.Json;

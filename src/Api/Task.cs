@@ -18,7 +18,7 @@ namespace App.Api
         /// </summary>
         public static dynamic Add(string num,int aimodel_id,string keywords,string site) {
 
-            Aimodel aimodel = Db.Aimodels.GetModel(aimodel_id);
+            Models.Aimodel aimodel = Db.Aimodels.GetModel(aimodel_id);
 
             if (aimodel.type_id < 1) {
                 Nlogger.Job.Error("站点生成类型设置错误");

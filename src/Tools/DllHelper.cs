@@ -32,7 +32,7 @@ namespace App.Tools
                 // Loading from a byte array means the load does not hold the file open. Each call
                 // loads a fresh copy of the assembly, which stays in the AppDomain.
                 byte[] bt;//dll转二进制
-                using (FileStream fs = new FileStream("post/" + dllname + "/post.dll", FileMode.Open))
+                using (FileStream fs = new FileStream("post/" + dllname + "/Post.dll", FileMode.Open))
                 {
                     using (MemoryStream ms = new MemoryStream())
                     {
@@ -72,7 +72,7 @@ namespace App.Tools
             try
             {
                 byte[] bt;//dll转二进制
-                using (FileStream fs = new FileStream("post/" + dllname + "/post.dll", FileMode.Open))
+                using (FileStream fs = new FileStream("post/" + dllname + "/Post.dll", FileMode.Open))
                 {
                     using (MemoryStream ms = new MemoryStream())
                     {
@@ -230,7 +230,7 @@ namespace App.Tools
         public static List<object> getcolumns(Site site)
         {
             byte[] bt;//dll转二进制
-            using (FileStream fs = new FileStream("post/" + site.postdll + "/post.dll", FileMode.Open))
+            using (FileStream fs = new FileStream("post/" + site.postdll + "/Post.dll", FileMode.Open))
             {
                 using (MemoryStream ms = new MemoryStream())
                 {

@@ -25,7 +25,7 @@ namespace App.Api.ApiModels
             public string status()
             {
                 // This relative path resolves against the process's current directory.
-                string path = "Post/" + name + "/post.dll";
+                string path = "post/" + name + "/Post.dll";
                 if (!File.Exists(path))
                 {
                     return "未下载";
