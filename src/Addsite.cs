@@ -26,8 +26,7 @@ namespace App
                 userControl1.Site = site;
                 this.Text = "修改站点";
             }
-            userControl1.Location = new System.Drawing.Point(0, 0);
-            userControl1.Size = new System.Drawing.Size(892, 570);
+            userControl1.Dock = DockStyle.Top;
             this.Controls.Add(userControl1);
         }
 

@@ -28,6 +28,7 @@ public class JobManager : KryptonForm
     private DataGridViewTextBoxColumn Column5;
     private DataGridViewTextBoxColumn 云端任务ID;
     private DataGridViewTextBoxColumn Column7;
+    private DataGridViewTextBoxColumn Column8;
     int page = 1;
     int totalpage = 0;
     int perpage = 100;
@@ -229,6 +230,7 @@ public class JobManager : KryptonForm
         this.Column5 = new DataGridViewTextBoxColumn();
         this.云端任务ID = new DataGridViewTextBoxColumn();
         this.Column7 = new DataGridViewTextBoxColumn();
+        this.Column8 = new DataGridViewTextBoxColumn();
         this.kryptonButton2 = new KryptonButton();
         this.kryptonButton3 = new KryptonButton();
         this.menuStrip1 = new MenuStrip();
@@ -258,7 +260,8 @@ public class JobManager : KryptonForm
         this.Column9,
         this.Column5,
         this.云端任务ID,
-        this.Column7});
+        this.Column7,
+        this.Column8});
         this.dataGridView2.Location = new System.Drawing.Point(0, 26);
         this.dataGridView2.Margin = new Padding(2);
         this.dataGridView2.Name = "dataGridView2";
@@ -318,6 +321,13 @@ public class JobManager : KryptonForm
         this.Column7.HeaderText = "状态";
         this.Column7.Name = "Column7";
         this.Column7.ReadOnly = true;
+        // 
+        // Column8
+        // 
+        this.Column8.HeaderText = "创建时间";
+        this.Column8.Name = "Column8";
+        this.Column8.ReadOnly = true;
+        this.Column8.Width = 140;
         // 
         // kryptonButton2
         // 
