@@ -100,18 +100,18 @@ public class JobManager : KryptonForm
             }
         }
 
-        // Each job is read again by id. status, posted_count and downloaded_count are written
-        // back, so BackGround.getArticle fetches the articles from the start, and then the job's
-        // stored articles are deleted.
+        // Each job is read again by id. Its stored articles are deleted first, then status,
+        // posted_count and downloaded_count are written back, so BackGround.getArticle fetches
+        // the articles again from the start.
         foreach (DataGridViewRow dv in dataGridView2.SelectedRows)
         {
             var jobid = dv.Cells[0].Value.ToString();
             var job = Jobs.getJob(jobid);
+            job.delarticles(); //移除旧的文章信息
             job.status = 1;
             job.posted_count = 0;
             job.downloaded_count = 0;
             job.update(new List<string> { "status","posted_count","downloaded_count" });
-            job.delarticles(); //移除旧的文章信息
         }
         KryptonMessageBox.Show("操作成功", "成功", MessageBoxButtons.OK, KryptonMessageBoxIcon.Information);
     }
