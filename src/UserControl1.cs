@@ -439,38 +439,48 @@ namespace App
             {
                 kryptonButton1.Enabled = false;
                 kryptonButton1.Text = "测试发布中...";
-                Site postsite;
-                if (isadd)
+                try
                 {
-                    if (AddSiteList.Count <= 0)
+                    Site postsite;
+                    if (isadd)
                     {
-                        KryptonMessageBox.Show("请先填写站点信息", "错误", MessageBoxButtons.OK, KryptonMessageBoxIcon.Error);
-                        return;
+                        if (AddSiteList.Count <= 0)
+                        {
+                            KryptonMessageBox.Show("请先填写站点信息", "错误", MessageBoxButtons.OK, KryptonMessageBoxIcon.Error);
+                            return;
+                        }
+                        // AddSiteList is parsed again here, and only the first valid line is posted.
+                        postsite = AddSiteList[0];
                     }
-                    // AddSiteList is parsed again here, and only the first valid line is posted.
-                    postsite = AddSiteList[0];
-                }
-                else
-                {
-                    // This check reads the stored object. The Site getter below then reloads it
-                    // from the form and may throw.
-                    if(site.adminurl == "")
+                    else
                     {
-                        KryptonMessageBox.Show("请先填写站点信息", "错误", MessageBoxButtons.OK, KryptonMessageBoxIcon.Error);
-                        return;
+                        // This check reads the stored object. The Site getter below then reloads it
+                        // from the form; what it throws is shown below.
+                        if(site.adminurl == "")
+                        {
+                            KryptonMessageBox.Show("请先填写站点信息", "错误", MessageBoxButtons.OK, KryptonMessageBoxIcon.Error);
+                            return;
+                        }
+                        postsite = Site;
                     }
-                    postsite = Site;
-                }
-                Models.Article article = testArticle.getarticle();
-                // The module receives one JSON object with Article and Site properties, e.g.
-                // {"Article":{...},"Site":{...}}.
-                string json = JsonConvert.SerializeObject(new { Article = article, Site = postsite });
-                string returnCount = DllHelper.post(postsite, json);
+                    Models.Article article = testArticle.getarticle();
+                    // The module receives one JSON object with Article and Site properties, e.g.
+                    // {"Article":{...},"Site":{...}}.
+                    string json = JsonConvert.SerializeObject(new { Article = article, Site = postsite });
+                    string returnCount = DllHelper.post(postsite, json);
 
-                // Whatever string the module returns is shown as is.
-                KryptonMessageBox.Show(returnCount, "返回", MessageBoxButtons.OK, KryptonMessageBoxIcon.Information);
-                kryptonButton1.Enabled = true;
-                kryptonButton1.Text = "测试发布";
+                    // Whatever string the module returns is shown as is.
+                    KryptonMessageBox.Show(returnCount, "返回", MessageBoxButtons.OK, KryptonMessageBoxIcon.Information);
+                }
+                catch (Exception ex)
+                {
+                    KryptonMessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, KryptonMessageBoxIcon.Error);
+                }
+                finally
+                {
+                    kryptonButton1.Enabled = true;
+                    kryptonButton1.Text = "测试发布";
+                }
             });
             thread.Start();
         }

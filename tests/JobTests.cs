@@ -188,6 +188,34 @@ namespace Tests
         }
 
         [Fact]
+        public void SiteDialog_TestPublishShowsWhyItStoppedAndTheButtonComesBack()
+        {
+            using (new TestDir())
+            using (var boxes = new MessageBoxes())
+            {
+                Data.AddSitegroup("g");
+                Data.AddKwgroup("kw", "k1");
+                App.Api.Aimodel.refresh();
+                TestDir.InstallPlugin();
+                var add = new Addsite(null);
+                add.Show();
+                var control = add.Controls.OfType<UserControl1>().Single();
+                Ui.Find<Krypton.Navigator.KryptonNavigator>(control, "kryptonNavigatorToolkit").SelectedIndex = 3;
+                var button = Ui.Find<Button>(control, "kryptonButton1");
+                var lines = new[] { server.SiteUrl + "----admin", "site-without-scheme----admin----admin123" };
+                for (int i = 0; i < lines.Length; i++)
+                {
+                    Ui.Find<TextBox>(add, "txtsiteinfo_add").Text = lines[i];
+                    button.PerformClick();
+                    Assert.True(Data.WaitFor(() => { Application.DoEvents(); return boxes.Shown.Count == i + 1 && button.Enabled; }, 30), "test publish did not finish: " + string.Join(",", boxes.Shown));
+                    Assert.Equal("测试发布", button.Text);
+                }
+                Assert.Equal(new[] { "错误|请先填写站点信息", "错误|请填写完整" }, boxes.Shown);
+                add.Dispose();
+            }
+        }
+
+        [Fact]
         public void KeywordGroups_ImportingTwiceKeepsOneGroupAndAddsOnlyNewKeywords()
         {
             using (new TestDir())
@@ -300,6 +328,36 @@ namespace Tests
                 due.lasttime = StrHelper.getUnixtime();
                 due.update();
                 Assert.Empty(Schedules.checkSchedules("08:30"));
+            }
+        }
+
+        [Fact]
+        public void Schedules_TheLoopPublishesADueScheduleAndShowsItsJobInTheGrid()
+        {
+            using (new TestDir())
+            {
+                App.Api.Aimodel.refresh();
+                int site = Data.AddSite("站点一", Data.AddSitegroup("g"), Data.AddKwgroup("kw", "k1"), 1);
+                if (DateTime.Now.Second > 50)
+                {
+                    System.Threading.Thread.Sleep((61 - DateTime.Now.Second) * 1000);
+                }
+                new Schedule() { site_id = site, time = DateTime.Now.ToString("HH:mm") }.insert();
+                var tree = new Krypton.Toolkit.KryptonTreeView();
+                tree.Nodes.Add("全部");
+                var grid = new Krypton.Toolkit.KryptonDataGridView() { AllowUserToAddRows = false, ColumnCount = 9 };
+
+                BackGround.Startrunschedules(tree, grid);
+                try
+                {
+                    Assert.True(Data.WaitFor(() => grid.Rows.Count == 1, 30), "the job is not in the grid");
+                }
+                finally
+                {
+                    BackGround.Stoprunschedules();
+                }
+                Assert.Equal(Jobs.getJobs("", "", "").Single().id, grid.Rows[0].Cells[0].Value);
+                Assert.NotEqual(0L, Schedules.getSchedules().Single().lasttime);
             }
         }
 

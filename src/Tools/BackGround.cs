@@ -375,7 +375,6 @@ namespace App.Tools
                                         schedule.lasttime = StrHelper.getUnixtime();
                                         schedule.update();
                                         kryptonTreeView1.SelectedNode = kryptonTreeView1.Nodes[0];
-                                        Jobs.reloadjobtable(datagridview, "", "", "");
                                     }
                                     catch (System.Exception ex)
                                     {
@@ -390,6 +389,10 @@ namespace App.Tools
                                     #region 发布任务
                                     Api.Task.publishonesite(site_ids);
                                     #endregion 发布任务
+                                }
+                                if (site_ids.Count > 0)
+                                {
+                                    Jobs.reloadjobtable(datagridview, "", "", "");
                                 }
                             }
                             catch (System.Exception e)
