@@ -29,7 +29,7 @@ namespace Tests
         {
             var user = App.Api.User.Login(ServerFixture.User, ServerFixture.Pw);
             Assert.Equal(ServerFixture.User, user.username);
-            Assert.Equal(ServerFixture.Points, user.points);
+            Assert.InRange(user.points, 1, ServerFixture.Points);
 
             var refused = Assert.Throws<Exception>(() => App.Api.User.Login(ServerFixture.User, "wrong"));
             Assert.Equal("用户名或密码错误", refused.Message);
@@ -247,6 +247,7 @@ namespace Tests
                 int kw = Data.AddKwgroup("kw", "k1", "k2", "k3", "k4", "k5");
                 int a = Data.AddSite("a", group, kw, 2);
                 int b = Data.AddSite("b", group, kw, 2);
+                int before = App.Api.User.Login(ServerFixture.User, ServerFixture.Pw).points;
                 LoinUser.userinfo = null;
 
                 App.Api.Task.publishonesite(new[] { a, b }.ToList());
@@ -259,7 +260,8 @@ namespace Tests
                 Assert.Equal(3, Kws.getUnusedKwsCount(kw, false, a));
                 Assert.Equal(3, Kws.getUnusedKwsCount(kw, false, b));
                 Assert.Equal(3, Kws.getRandKws(kw, 10, a).Count);
-                Assert.Equal(ServerFixture.Points, LoinUser.userinfo.points);
+                // Two sites, two articles each, at 10 points an article on model 1.
+                Assert.Equal(before - 40, LoinUser.userinfo.points);
             }
         }
 

@@ -61,7 +61,7 @@ namespace Stubs
 
         private readonly string user;
         private readonly string pw;
-        private readonly int points;
+        private int points;
         private readonly string ver;
         private readonly string siteUser;
         private readonly string sitePw;
@@ -274,8 +274,15 @@ namespace Stubs
             int needPic;
             int.TryParse(Get(form, "need_pic"), out needPic);
 
+            int cost = num * (int)models.First(m => (int)m["type_id"] == aiType)["points"];
+
             lock (locker)
             {
+                if (points < cost)
+                {
+                    return Refuse(5, "积分不足");
+                }
+                points -= cost;
                 nextTaskId++;
                 TaskItem task = new TaskItem();
                 task.id = nextTaskId;
