@@ -274,7 +274,7 @@ namespace Stubs
             int needPic;
             int.TryParse(Get(form, "need_pic"), out needPic);
 
-            int cost = num * (int)models.First(m => (int)m["type_id"] == aiType)["points"];
+            int cost = num * (int)Model(aiType)["points"];
 
             lock (locker)
             {
@@ -474,16 +474,15 @@ namespace Stubs
             return null;
         }
 
+        private JToken Model(int typeId)
+        {
+            return models.FirstOrDefault(m => (int)m["type_id"] == typeId);
+        }
+
         private string ModelName(int typeId)
         {
-            foreach (JToken model in models)
-            {
-                if ((int)model["type_id"] == typeId)
-                {
-                    return (string)model["name"];
-                }
-            }
-            return null;
+            JToken model = Model(typeId);
+            return model == null ? null : (string)model["name"];
         }
 
         private static string Refuse(int code, string msg)
