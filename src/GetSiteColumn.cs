@@ -40,12 +40,13 @@ namespace App
         void loadColumn()
         {
             // Clearing first keeps repeated pulls from stacking duplicate entries. An empty result
-            // still leaves the list cleared.
-            kryptonCheckedListBox1.Items.Clear();
+            // still leaves the list cleared. This runs on the pull thread, so the window is
+            // touched only through ui.
+            ui(() => kryptonCheckedListBox1.Items.Clear());
             var columns = DllHelper.getcolumns(site);
             if (columns.Count <= 0)
             {
-                KryptonMessageBox.Show("没有找到任何栏目 请检查网站!\n您也可以直接手动填写栏目ID", "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                ui(() => KryptonMessageBox.Show("没有找到任何栏目 请检查网站!\n您也可以直接手动填写栏目ID", "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand));
                 return;
             }
             foreach (var item in columns)
@@ -61,7 +62,18 @@ namespace App
                     Id = id,
                     Name = name
                 };
-                kryptonCheckedListBox1.Items.Add(obj);
+                ui(() => kryptonCheckedListBox1.Items.Add(obj));
+            }
+        }
+        /// <summary>
+        /// Runs action on the window's own thread. Once the window is closed there is nothing
+        /// left to show, and the action is dropped.
+        /// </summary>
+        private void ui(Action action)
+        {
+            if (IsHandleCreated)
+            {
+                Invoke(action);
             }
         }
         private void GetSiteColumn_Load(object sender, EventArgs e)
@@ -73,18 +85,21 @@ namespace App
         {
             new System.Threading.Thread((System.Threading.ThreadStart)delegate
             {
-                kryptonButton2.Enabled = false;
+                ui(() => kryptonButton2.Enabled = false);
                 try
                 {
                     loadColumn();
                 }
                 catch (Exception ex)
                 {
-                    KryptonMessageBox.Show("拉取失败!\n" + ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
-                    kryptonButton2.Enabled = true;
+                    ui(() =>
+                    {
+                        KryptonMessageBox.Show("拉取失败!\n" + ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                        kryptonButton2.Enabled = true;
+                    });
                     return;
                 }
-                kryptonButton2.Enabled = true;
+                ui(() => kryptonButton2.Enabled = true);
             }).Start();
         }
 

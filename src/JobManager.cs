@@ -153,6 +153,7 @@ public class JobManager : KryptonForm
         catch {
         }
 
+        int failed = 0;
         foreach (DataGridViewRow dv in dataGridView2.SelectedRows)
         {
             var jobid = dv.Cells[0].Value.ToString();
@@ -167,7 +168,7 @@ public class JobManager : KryptonForm
                 }
 
                 foreach (var a in articles) {
-                    // A failing article is skipped silently, and the rest still export.
+                    // A failing article is skipped and counted, and the rest still export.
                     try
                     {
                         // Each article's folder is its sanitised title. Two articles with the same
@@ -186,12 +187,18 @@ public class JobManager : KryptonForm
                     }
                     catch
                     {
+                        failed++;
                     }
                 }
                
             }
         }
       
+        if (failed > 0)
+        {
+            KryptonMessageBox.Show(failed + "篇文章导出失败", "错误", MessageBoxButtons.OK, KryptonMessageBoxIcon.Error);
+            return;
+        }
         KryptonMessageBox.Show("操作成功", "成功", MessageBoxButtons.OK, KryptonMessageBoxIcon.Information);
     }
 

@@ -163,10 +163,11 @@ namespace App
 
                     return site;
                 }
-                catch
+                catch (Exception ex)
                 {
-                    // The specific messages thrown above reach the caller only as 请填写完整.
-                    throw new System.Exception("请填写完整");
+                    // The three checks above throw a plain Exception and their own message reaches
+                    // the caller; a failed read of the form shows as 请填写完整.
+                    throw new System.Exception(ex.GetType() == typeof(Exception) ? ex.Message : "请填写完整");
                 }
             }
             set
@@ -382,8 +383,9 @@ namespace App
                 }
                 panel1.Controls.Add(ctr);
             }
-            catch
+            catch (Exception ex)
             {
+                KryptonMessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, KryptonMessageBoxIcon.Error);
             }
 
 
@@ -408,8 +410,8 @@ namespace App
                 }
                 else
                 {
-                    // Edit mode passes the stored site object, not the current form values.
-                    haddSite = site;
+                    // Edit mode passes the current form values, read through the Site getter.
+                    haddSite = Site;
                 }
                 var dlg = new GetSiteColumn(haddSite);
                 if (dlg.ShowDialog() == DialogResult.OK)
@@ -420,9 +422,10 @@ namespace App
                     this.txtColumn.Text = String.Join(",", ids);
                 }
             }
-            catch (Exception)
+            catch (Exception ex)
             {
-                KryptonMessageBox.Show("请先填写站点信息", "错误", MessageBoxButtons.OK, KryptonMessageBoxIcon.Error);
+                // No site line to index gives 请先填写站点信息; any other failure shows its own text.
+                KryptonMessageBox.Show(ex is ArgumentOutOfRangeException ? "请先填写站点信息" : ex.Message, "错误", MessageBoxButtons.OK, KryptonMessageBoxIcon.Error);
                 return;
             }
         }
@@ -434,23 +437,27 @@ namespace App
 
         private void kryptonButton1_Click(object sender, EventArgs e)
         {
-            // Each click starts its own thread for the test post.
+            // Each click starts its own thread for the test post. The thread reads and changes
+            // the form only through ui and Invoke, on the form's own thread.
             Thread thread = new Thread(() =>
             {
-                kryptonButton1.Enabled = false;
-                kryptonButton1.Text = "测试发布中...";
+                ui(() =>
+                {
+                    kryptonButton1.Enabled = false;
+                    kryptonButton1.Text = "测试发布中...";
+                });
                 try
                 {
                     Site postsite;
                     if (isadd)
                     {
-                        if (AddSiteList.Count <= 0)
+                        if ((int)Invoke(new Func<int>(() => AddSiteList.Count)) <= 0)
                         {
-                            KryptonMessageBox.Show("请先填写站点信息", "错误", MessageBoxButtons.OK, KryptonMessageBoxIcon.Error);
+                            ui(() => KryptonMessageBox.Show("请先填写站点信息", "错误", MessageBoxButtons.OK, KryptonMessageBoxIcon.Error));
                             return;
                         }
                         // AddSiteList is parsed again here, and only the first valid line is posted.
-                        postsite = AddSiteList[0];
+                        postsite = (Site)Invoke(new Func<Site>(() => AddSiteList[0]));
                     }
                     else
                     {
@@ -458,10 +465,10 @@ namespace App
                         // from the form; what it throws is shown below.
                         if(site.adminurl == "")
                         {
-                            KryptonMessageBox.Show("请先填写站点信息", "错误", MessageBoxButtons.OK, KryptonMessageBoxIcon.Error);
+                            ui(() => KryptonMessageBox.Show("请先填写站点信息", "错误", MessageBoxButtons.OK, KryptonMessageBoxIcon.Error));
                             return;
                         }
-                        postsite = Site;
+                        postsite = (Site)Invoke(new Func<Site>(() => Site));
                     }
                     Models.Article article = testArticle.getarticle();
                     // The module receives one JSON object with Article and Site properties, e.g.
@@ -470,19 +477,37 @@ namespace App
                     string returnCount = DllHelper.post(postsite, json);
 
                     // Whatever string the module returns is shown as is.
-                    KryptonMessageBox.Show(returnCount, "返回", MessageBoxButtons.OK, KryptonMessageBoxIcon.Information);
+                    ui(() => KryptonMessageBox.Show(returnCount, "返回", MessageBoxButtons.OK, KryptonMessageBoxIcon.Information));
                 }
                 catch (Exception ex)
                 {
-                    KryptonMessageBox.Show(ex.Message, "错误", MessageBoxButtons.OK, KryptonMessageBoxIcon.Error);
+                    // Under Mono, Invoke hands on what the form's thread threw inside a
+                    // TargetInvocationException.
+                    string message = (ex is System.Reflection.TargetInvocationException ? ex.InnerException : ex).Message;
+                    ui(() => KryptonMessageBox.Show(message, "错误", MessageBoxButtons.OK, KryptonMessageBoxIcon.Error));
                 }
                 finally
                 {
-                    kryptonButton1.Enabled = true;
-                    kryptonButton1.Text = "测试发布";
+                    ui(() =>
+                    {
+                        kryptonButton1.Enabled = true;
+                        kryptonButton1.Text = "测试发布";
+                    });
                 }
             });
             thread.Start();
+        }
+
+        /// <summary>
+        /// Runs action on the form's own thread. Once the form is closed there is nothing left to
+        /// show, and the action is dropped.
+        /// </summary>
+        private void ui(Action action)
+        {
+            if (IsHandleCreated)
+            {
+                Invoke(action);
+            }
         }
 
         private void kryptonLinkLabel1_LinkClicked(object sender, EventArgs e)

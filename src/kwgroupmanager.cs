@@ -112,17 +112,21 @@ namespace App{
             }
             try
             {
-                // A failure to create the folder is ignored here.
                 Directory.CreateDirectory("导出关键词");
             }
-            catch { 
+            catch (Exception ex)
+            {
+                KryptonMessageBox.Show("导出失败!\n" + ex.Message, "错误", MessageBoxButtons.OK, MessageBoxIcon.Hand);
+                return;
             }
-            // The form is disabled while the files are written. It is enabled again before the
-            // completion message.
+            // The checked groups are read here, on the form's thread. The form is disabled while
+            // the files are written, and enabled again before the completion message; the thread
+            // changes it only through Invoke.
+            var items = kryptonCheckedListBox1.CheckedItems.Cast<ColumnItemObject>().ToList();
             new System.Threading.Thread(() =>
             {
-                this.Enabled = false;
-                foreach (ColumnItemObject item in kryptonCheckedListBox1.CheckedItems)
+                this.Invoke((MethodInvoker)(() => this.Enabled = false));
+                foreach (ColumnItemObject item in items)
                 {
                     var kws = Db.Kws.getKws(item.Id);
                     // One keyword per line. An empty group gives an empty file.
@@ -132,8 +136,11 @@ namespace App{
                     // writes the same file.
                     File.WriteAllText("导出关键词/" + item.Id+"-"+DateTime.Now.ToString("yyMMddHHmmss") + ".txt", content);
                 }
-                this.Enabled = true;
-                KryptonMessageBox.Show("导出完成 保存在[导出关键词]文件夹", "成功", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                this.Invoke((MethodInvoker)delegate
+                {
+                    this.Enabled = true;
+                    KryptonMessageBox.Show("导出完成 保存在[导出关键词]文件夹", "成功", MessageBoxButtons.OK, MessageBoxIcon.Asterisk);
+                });
             }
             ).Start();
         }

@@ -5,6 +5,7 @@ using App.Tools;
 using Krypton.Toolkit;
 using Newtonsoft.Json;
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
 using Xunit;
@@ -76,6 +77,9 @@ namespace Tests
                 var jobs = Jobs.getJobs("", "", "");
                 int goodJob = jobs.Single(j => j.site_id == good).id;
                 int badJob = jobs.Single(j => j.site_id == bad).id;
+                // A job whose task the service does not know: asking for its progress fails, and
+                // the loops go on with the others.
+                Jobs.insert(good, 999001, 1);
 
                 var domain = AppDomain.CreateDomain("loops", null, AppDomain.CurrentDomain.SetupInformation);
                 try
@@ -122,6 +126,14 @@ namespace Tests
                     var again = App.Db.Article.getArticle("", goodJob.ToString());
                     Assert.Equal(posted.Select(a => a.name), again.Select(a => a.name));
                     Assert.Equal(2, Jobs.getJob(goodJob.ToString()).downloaded_count);
+
+                    // Another unknown task, with nothing left to download: its articles and its
+                    // final progress both fail, and the download loop still marks it.
+                    Jobs.insert(good, 999002, 0);
+                    var gone = Jobs.getJobs("", "", "").Single(j => j.task_id == 999002);
+                    gone.comp_count = 1;
+                    gone.update(new List<string> { "comp_count" });
+                    Assert.True(Data.WaitFor(() => Jobs.getJob(gone.id.ToString()).status == 2, 30), "unknown task not marked: " + State());
                 }
                 finally
                 {

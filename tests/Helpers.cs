@@ -30,6 +30,9 @@ namespace Tests
             Path = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "apptest-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(Path);
             Environment.CurrentDirectory = Path;
+            // As under a debugger on Windows: a control touched from a thread other than its own
+            // throws.
+            Control.CheckForIllegalCrossThreadCalls = true;
             new sqlite().execute(sql ?? File.ReadAllText(Bin("db.sql")));
             Directory.CreateDirectory("post");
         }
@@ -76,15 +79,26 @@ namespace Tests
         public const string SiteUser = "admin";
         public const string SitePw = "admin123";
         public readonly Stubs.Server Server;
+        private readonly string pw;
 
-        public ServerFixture()
+        public ServerFixture() : this(Pw)
+        {
+        }
+
+        internal ServerFixture(string pw)
+        {
+            this.pw = pw;
+            Server = new Stubs.Server(FreePort(), User, pw, Points, Ver, SiteUser, SitePw);
+            Server.Start();
+        }
+
+        public static int FreePort()
         {
             var probe = new TcpListener(IPAddress.Loopback, 0);
             probe.Start();
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
-            Server = new Stubs.Server(port, User, Pw, Points, Ver, SiteUser, SitePw);
-            Server.Start();
+            return port;
         }
 
         public string SiteUrl
@@ -99,12 +113,45 @@ namespace Tests
         {
             App.Api.Apiconfig.baseurl = Server.BaseUrl;
             LoinUser.user = User;
-            LoinUser.pw = Pw;
+            LoinUser.pw = pw;
         }
 
         public void Dispose()
         {
             Server.Stop();
+        }
+    }
+
+    /// <summary>
+    /// A service on a free 127.0.0.1 port that answers every request with an empty body.
+    /// </summary>
+    internal sealed class EmptyReplies : IDisposable
+    {
+        public readonly string BaseUrl = "http://127.0.0.1:" + ServerFixture.FreePort() + "/client/";
+        private readonly HttpListener listener = new HttpListener();
+
+        public EmptyReplies()
+        {
+            listener.Prefixes.Add(BaseUrl);
+            listener.Start();
+            new Thread(() =>
+            {
+                try
+                {
+                    while (true)
+                    {
+                        listener.GetContext().Response.Close();
+                    }
+                }
+                catch (Exception)
+                {
+                }
+            }) { IsBackground = true }.Start();
+        }
+
+        public void Dispose()
+        {
+            listener.Close();
         }
     }
 

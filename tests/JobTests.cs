@@ -49,6 +49,13 @@ namespace Tests
 
                 Assert.Equal(ServerFixture.Ver, App.Api.Update.Isneedupdate(Form1.ver));
             }
+            using (new TestDir())
+            using (var other = new ServerFixture("p&w=1 #2+"))
+            {
+                other.Login();
+                App.Api.Aimodel.refresh();
+                Assert.Equal(3, Aimodels.GetModels().Count);
+            }
         }
 
         [Fact]
@@ -176,7 +183,18 @@ namespace Tests
 
                 var columns = DllHelper.getcolumns(site);
                 Assert.Equal("[{\"id\":\"1\",\"name\":\"新闻\"},{\"id\":\"2\",\"name\":\"教程\"},{\"id\":\"3\",\"name\":\"评测\"}]", JsonConvert.SerializeObject(columns));
+                using (var dlg = new GetSiteColumn(site))
+                {
+                    dlg.Show();
+                    var list = Ui.Find<CheckedListBox>(dlg, "kryptonCheckedListBox1");
+                    var pull = Ui.Find<Button>(dlg, "kryptonButton2");
+                    pull.PerformClick();
+                    Assert.True(Data.WaitFor(() => { Application.DoEvents(); return list.Items.Count == 3 && pull.Enabled; }, 30), "columns not pulled");
+                    Assert.Equal(new[] { "新闻(1)", "教程(2)", "评测(3)" }, list.Items.Cast<object>().Select(i => i.ToString()));
+                }
 
+                // Posting again reuses the plug-in copy loaded for the first post.
+                int loaded = AppDomain.CurrentDomain.GetAssemblies().Count(a => a.GetName().Name == "Post");
                 string posted = DllHelper.post(site, JsonConvert.SerializeObject(new { Article = testArticle.getarticle(), Site = site }));
                 Assert.Contains("成功", posted);
 
@@ -184,6 +202,7 @@ namespace Tests
                 string refused = DllHelper.post(site, JsonConvert.SerializeObject(new { Article = testArticle.getarticle(), Site = site }));
                 Assert.DoesNotContain("成功", refused);
                 Assert.Contains("用户名或密码错误", refused);
+                Assert.InRange(AppDomain.CurrentDomain.GetAssemblies().Count(a => a.GetName().Name == "Post"), loaded, loaded + 1);
             }
         }
 
@@ -202,7 +221,8 @@ namespace Tests
                 var control = add.Controls.OfType<UserControl1>().Single();
                 Ui.Find<Krypton.Navigator.KryptonNavigator>(control, "kryptonNavigatorToolkit").SelectedIndex = 3;
                 var button = Ui.Find<Button>(control, "kryptonButton1");
-                var lines = new[] { server.SiteUrl + "----admin", "site-without-scheme----admin----admin123" };
+                Ui.Find<TextBox>(add, "txtColumn").Text = "1";
+                var lines = new[] { server.SiteUrl + "----admin", "site-without-scheme----admin----admin123", server.SiteUrl + "----admin----admin123" };
                 for (int i = 0; i < lines.Length; i++)
                 {
                     Ui.Find<TextBox>(add, "txtsiteinfo_add").Text = lines[i];
@@ -210,7 +230,8 @@ namespace Tests
                     Assert.True(Data.WaitFor(() => { Application.DoEvents(); return boxes.Shown.Count == i + 1 && button.Enabled; }, 30), "test publish did not finish: " + string.Join(",", boxes.Shown));
                     Assert.Equal("测试发布", button.Text);
                 }
-                Assert.Equal(new[] { "错误|请先填写站点信息", "错误|请填写完整" }, boxes.Shown);
+                Assert.Equal(new[] { "错误|请先填写站点信息", "错误|请填写完整" }, boxes.Shown.Take(2));
+                Assert.StartsWith("返回|发布成功", boxes.Shown[2]);
                 add.Dispose();
             }
         }
@@ -234,6 +255,16 @@ namespace Tests
                 var group = Kws.getkwgroups().Single();
                 Assert.Equal("水果", group.name);
                 Assert.Equal(new[] { "苹果", "香蕉", "橙子" }, Kws.getKws(group.id));
+
+                using (var manager = new KwgroupManager())
+                {
+                    manager.Show();
+                    Ui.Find<CheckedListBox>(manager, "kryptonCheckedListBox1").SetItemChecked(0, true);
+                    Ui.Press(manager, "kryptonButton4");
+                    Assert.True(Data.WaitFor(() => { Application.DoEvents(); return boxes.Shown.Count == 3 && manager.Enabled; }, 30), "export did not finish");
+                }
+                Assert.Equal("成功|导出完成 保存在[导出关键词]文件夹", boxes.Shown[2]);
+                Assert.Equal("苹果\n香蕉\n橙子", File.ReadAllText(Directory.GetFiles("导出关键词").Single()));
             }
         }
 
@@ -262,6 +293,13 @@ namespace Tests
                 Assert.Equal(3, Kws.getRandKws(kw, 10, a).Count);
                 // Two sites, two articles each, at 10 points an article on model 1.
                 Assert.Equal(before - 40, LoinUser.userinfo.points);
+
+                using (var empty = new EmptyReplies())
+                {
+                    App.Api.Apiconfig.baseurl = empty.BaseUrl;
+                    Assert.ThrowsAny<Exception>(() => LoinUser.updateuserinfo());
+                    Assert.Equal(before - 40, LoinUser.userinfo.points);
+                }
             }
         }
 
@@ -347,18 +385,26 @@ namespace Tests
                 new Schedule() { site_id = site, time = DateTime.Now.ToString("HH:mm") }.insert();
                 var tree = new Krypton.Toolkit.KryptonTreeView();
                 tree.Nodes.Add("全部");
+                tree.Nodes.Add("g");
                 var grid = new Krypton.Toolkit.KryptonDataGridView() { AllowUserToAddRows = false, ColumnCount = 9 };
+                var main = new Form();
+                main.Controls.Add(tree);
+                main.Controls.Add(grid);
+                main.Show();
+                tree.SelectedNode = tree.Nodes[1];
 
                 BackGround.Startrunschedules(tree, grid);
                 try
                 {
-                    Assert.True(Data.WaitFor(() => grid.Rows.Count == 1, 30), "the job is not in the grid");
+                    Assert.True(Data.WaitFor(() => { Application.DoEvents(); return grid.Rows.Count == 1; }, 30), "the job is not in the grid");
                 }
                 finally
                 {
                     BackGround.Stoprunschedules();
                 }
+                Assert.Same(tree.Nodes[0], tree.SelectedNode);
                 Assert.Equal(Jobs.getJobs("", "", "").Single().id, grid.Rows[0].Cells[0].Value);
+                main.Dispose();
                 Assert.NotEqual(0L, Schedules.getSchedules().Single().lasttime);
             }
         }

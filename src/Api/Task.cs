@@ -52,19 +52,28 @@ namespace App.Api
         }
 
         public static TaskinfoResult.Root Info(string task_id) {
-            string task_url = Apiconfig.baseurl + string.Format("task/info?user={0}&pw={1}", UrlEncode(Convert.ToString(LoinUser.user)), UrlEncode(Convert.ToString(LoinUser.pw)));
-            string post_data = string.Format("task_id={0}", UrlEncode(task_id));
-
-            string result = NetHelper.PostWebRequestApi(task_url, post_data);
-            TaskinfoResult.Root value = JsonConvert.DeserializeObject<TaskinfoResult.Root>(result);
-
-            // A nonzero code gives an empty Root rather than null.
-            if (value.code == 0)
+            try
             {
-                return value;
+                string task_url = Apiconfig.baseurl + string.Format("task/info?user={0}&pw={1}", UrlEncode(Convert.ToString(LoinUser.user)), UrlEncode(Convert.ToString(LoinUser.pw)));
+                string post_data = string.Format("task_id={0}", UrlEncode(task_id));
+
+                string result = NetHelper.PostWebRequestApi(task_url, post_data);
+                TaskinfoResult.Root value = JsonConvert.DeserializeObject<TaskinfoResult.Root>(result);
+
+                // A nonzero code, like a failed request or an empty reply, gives an empty Root
+                // (data null) rather than null.
+                if (value.code == 0)
+                {
+                    return value;
+                }
+                else {
+                    Nlogger.Default.Error("查询任务失败" + result);
+                    return new TaskinfoResult.Root();
+                }
             }
-            else {
-                Nlogger.Default.Error("查询任务失败" + result);
+            catch (Exception e)
+            {
+                Nlogger.Default.Error("查询任务失败" + e.Message);
                 return new TaskinfoResult.Root();
             }
         }

@@ -11,7 +11,7 @@ namespace App.Api
             try
             {
 
-                string apiUrl = Apiconfig.baseurl + string.Format("update/ver?user={0}&pw={1}", App.Models.LoinUser.user, App.Models.LoinUser.pw);
+                string apiUrl = Apiconfig.baseurl + string.Format("update/ver?user={0}&pw={1}", System.Uri.EscapeDataString(App.Models.LoinUser.user ?? ""), System.Uri.EscapeDataString(App.Models.LoinUser.pw ?? ""));
                 string postdata = string.Format("appver={0}", ver);
                 var jsonStr = NetHelper.PostWebRequestApi(apiUrl, postdata); 
                 var data = JsonConvert.DeserializeObject<dynamic>(jsonStr);

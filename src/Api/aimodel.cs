@@ -13,12 +13,14 @@ namespace App.Api
         {
             try
             {
-                //所有模式进行删除
-                Db.Aimodels.Clear();
-                string apiUrl = Apiconfig.baseurl + string.Format("aimodel/list?user={0}&pw={1}", Models.LoinUser.user, Models.LoinUser.pw);
+                string apiUrl = Apiconfig.baseurl + string.Format("aimodel/list?user={0}&pw={1}", System.Uri.EscapeDataString(Models.LoinUser.user ?? ""), System.Uri.EscapeDataString(Models.LoinUser.pw ?? ""));
                 string postdata = string.Format("");
                 var jsonStr = NetHelper.PostWebRequestApi(apiUrl, postdata);
                 var model = JsonConvert.DeserializeObject<List<App.Models.Aimodel>>(jsonStr);
+                // Cleared only once the new list is in hand, so a failed request keeps the old
+                // models.
+                //所有模式进行删除
+                Db.Aimodels.Clear();
                 foreach (var item in model)
                 {
                     item.insert(item);

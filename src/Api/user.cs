@@ -17,6 +17,12 @@ namespace App.Api
             string url = Apiconfig.baseurl + string.Format("hello?user={0}&pw={1}", Uri.EscapeDataString(Models.LoinUser.user ?? ""), Uri.EscapeDataString(Models.LoinUser.pw ?? ""));
             string res = NetHelper.PostWebRequestApi(url, "");
             Models.User.Root model = JsonConvert.DeserializeObject<Models.User.Root>(res);
+            // An empty reply parses to null; as in Login, the reply text becomes the error and the
+            // user info stays as it was.
+            if (model == null)
+            {
+                throw new Exception(res);
+            }
             Models.LoinUser.userinfo = model;
             // Logging runs on its own thread so the caller does not wait on it.
             new Thread(() =>

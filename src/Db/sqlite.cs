@@ -25,17 +25,31 @@ namespace App.Db
         public int insert(string sqlstr)
         {
             SQLiteCommand cmd = new SQLiteCommand(sqlstr, m_dbConnection);
-            int result = cmd.ExecuteNonQuery();
-            close();
-            return result;
+            try
+            {
+                int result = cmd.ExecuteNonQuery();
+                return result;
+            }
+            finally
+            {
+                cmd.Dispose();
+                close();
+            }
         }
 
         public int execute(string sqlstr)
         {
             SQLiteCommand cmd = new SQLiteCommand(sqlstr, m_dbConnection);
-            int result = cmd.ExecuteNonQuery();
-            close();
-            return result;
+            try
+            {
+                int result = cmd.ExecuteNonQuery();
+                return result;
+            }
+            finally
+            {
+                cmd.Dispose();
+                close();
+            }
         }
 
         public int transactionInsert(List<string> sqllist)

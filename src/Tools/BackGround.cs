@@ -42,10 +42,10 @@ namespace App.Tools
                         var jobs = Jobs.getJobs(" comp_count < jobs.count");
                         foreach (var job in jobs)
                         {
-                            // If the call returns a nonzero code, the job is left unchanged and
-                            // retried on the next pass.
+                            // If the call fails or returns a nonzero code, Info gives no data, and
+                            // the job is left unchanged and retried on the next pass.
                             var info = Api.Task.Info(job.task_id.ToString());
-                            if (info.code == 0)
+                            if (info.data != null)
                             {
                                 job.comp_count = info.data.finish_num;
                                 // comp_count is always copied, but status becomes 1 only when
@@ -113,7 +113,7 @@ namespace App.Tools
                             // articles returned, the count becomes 8 and the next request starts
                             // at 8.
                             var info = Api.Task.GetArticles(job.task_id.ToString(), job.downloaded_count.ToString());
-                            if (info.code == 0)
+                            if (info.data != null)
                             {
                                 {
                                     new Thread(new ThreadStart(() =>
@@ -193,7 +193,10 @@ namespace App.Tools
 
                                 }
                                 var taskinfo = Api.Task.Info(job.task_id.ToString());
-                                job.comp_count = taskinfo.data.finish_num;
+                                if (taskinfo.data != null)
+                                {
+                                    job.comp_count = taskinfo.data.finish_num;
+                                }
                             }
                             // One job is handled per pass, with a 1 second pause before the next
                             // job is picked.
@@ -374,7 +377,7 @@ namespace App.Tools
                                         //更新计划任务
                                         schedule.lasttime = StrHelper.getUnixtime();
                                         schedule.update();
-                                        kryptonTreeView1.SelectedNode = kryptonTreeView1.Nodes[0];
+                                        kryptonTreeView1.Invoke((System.Windows.Forms.MethodInvoker)(() => kryptonTreeView1.SelectedNode = kryptonTreeView1.Nodes[0]));
                                     }
                                     catch (System.Exception ex)
                                     {
@@ -392,7 +395,7 @@ namespace App.Tools
                                 }
                                 if (site_ids.Count > 0)
                                 {
-                                    Jobs.reloadjobtable(datagridview, "", "", "");
+                                    datagridview.Invoke((System.Windows.Forms.MethodInvoker)(() => Jobs.reloadjobtable(datagridview, "", "", "")));
                                 }
                             }
                             catch (System.Exception e)

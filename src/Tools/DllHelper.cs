@@ -21,6 +21,11 @@ namespace App.Tools
         private static Type tp_ext;
         private static object obj_ext;
         /// <summary>
+        /// The plug-in copies loaded by post, by the SHA-256 of the file: posting again reuses the
+        /// copy, and only a changed file loads a new one.
+        /// </summary>
+        private static readonly System.Collections.Concurrent.ConcurrentDictionary<string, Assembly> ass_post = new System.Collections.Concurrent.ConcurrentDictionary<string, Assembly>();
+        /// <summary>
         /// 获取插件版本号
         /// </summary>
         /// <param name="dllname"></param>
@@ -198,7 +203,7 @@ namespace App.Tools
                         bt = ms.ToArray();
                     }
                 }
-                Assembly ass = System.Reflection.Assembly.Load(bt);
+                Assembly ass = ass_post.GetOrAdd(Convert.ToBase64String(System.Security.Cryptography.SHA256.Create().ComputeHash(bt)), key => System.Reflection.Assembly.Load(bt));
                 Type tp = ass.GetType("Ralvanor.Post.Ralvanor");
                 object obj = Activator.CreateInstance(tp);
                 MethodInfo mf1 = tp.GetMethod("Post");

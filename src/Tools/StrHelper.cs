@@ -34,7 +34,8 @@ namespace App.Tools
 
 
             data = "=)=)=)=)=)=)" + data + "=)=)=)=)=)=)";
-            List<string> llstk = App.Tools.StrHelper.SplitTxt(data, sKW);
+            // Empty pieces stay: they stand between adjacent occurrences, which the rebuild keeps.
+            List<string> llstk = new List<string>(data.Split(new string[] { sKW }, System.StringSplitOptions.None));
             string newart = "";
             for (int i = 0; i < llstk.Count; i++)
             {
