@@ -24,17 +24,7 @@ namespace App.Db
 
         public int insert(string sqlstr)
         {
-            SQLiteCommand cmd = new SQLiteCommand(sqlstr, m_dbConnection);
-            try
-            {
-                int result = cmd.ExecuteNonQuery();
-                return result;
-            }
-            finally
-            {
-                cmd.Dispose();
-                close();
-            }
+            return execute(sqlstr);
         }
 
         public int execute(string sqlstr)
