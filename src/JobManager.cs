@@ -108,7 +108,7 @@ public class JobManager : KryptonForm
             var jobid = dv.Cells[0].Value.ToString();
             var job = Jobs.getJob(jobid);
             job.delarticles(); //移除旧的文章信息
-            job.status = 1;
+            job.status = (int)Job.STATUS.WaitForDownload;
             job.posted_count = 0;
             job.downloaded_count = 0;
             job.update(new List<string> { "status","posted_count","downloaded_count" });
@@ -129,13 +129,13 @@ public class JobManager : KryptonForm
             }
         }
 
-        // Unlike re-fetch, this keeps the articles and only resets status to 2 and the posted
+        // Unlike re-fetch, this keeps the articles and only resets status to WaitForPublish and the posted
         // count to zero.
         foreach (DataGridViewRow dv in dataGridView2.SelectedRows)
         {
             var jobid = dv.Cells[0].Value.ToString();
             var job = Jobs.getJob(jobid);
-            job.status = 2;
+            job.status = (int)Job.STATUS.WaitForPublish;
             job.posted_count = 0;
             job.update(new List<string> { "status", "posted_count" });
             job.setarticlesunposted(); //重设所有已经发布过的文章为未发布状态

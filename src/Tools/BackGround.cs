@@ -48,11 +48,11 @@ namespace App.Tools
                             if (info.data != null)
                             {
                                 job.comp_count = info.data.finish_num;
-                                // comp_count is always copied, but status becomes 1 only when
+                                // comp_count is always copied, but status becomes WaitForDownload only when
                                 // finish_num equals num exactly.
                                 if (info.data.finish_num == info.data.num)
                                 {
-                                    job.status = 1;
+                                    job.status = (int)Job.STATUS.WaitForDownload;
                                 }
                                 // Only the status and comp_count columns are written. The grid
                                 // refresh below covers the matching displayed fields.
@@ -173,11 +173,11 @@ namespace App.Tools
                                 }
 
                             }
-                            // Status 2 is set only on exact equality with count, not when the
+                            // WaitForPublish is set only on exact equality with count, not when the
                             // count is greater.
                             if (job.downloaded_count == job.count)
                             {
-                                job.status = 2;
+                                job.status = (int)Job.STATUS.WaitForPublish;
                                 job.update(new List<string>() { "status" });
                                 {
                                     new Thread(new ThreadStart(() =>
@@ -287,13 +287,13 @@ namespace App.Tools
                                 }
                                 article.update();
 
-                                // Failed posts are counted too, so a job reaches status 3 once
+                                // Failed posts are counted too, so a job reaches OK once
                                 // every article has been attempted. The >= check still closes the
                                 // job if the count overshoots.
                                 job.posted_count += 1;
                                 if (job.posted_count >= job.count)
                                 {
-                                    job.status = 3;
+                                    job.status = (int)Job.STATUS.OK;
                                 }
                                 job.update(new List<string>() { "status", "posted_count" });
                                 Jobs.updatejobtable(kdgv, job, new List<string>() { "status_name", "posted_count" });
