@@ -132,7 +132,7 @@ namespace App
                     site.name = txtsitename.Text;
                     site.adminpw = txtadminpw.Text;
                     site.adminurl = txtadminpath.Text;
-                    site.adminuser = txtadminuser.Text; ;
+                    site.adminuser = txtadminuser.Text;
                     site.postdll = ((PostdllItemObject)comboPostdll.SelectedItem).Name;
                     site.columnids = txtColumn.Text;
                     site.kwgroup_id = ((KwgroupItemObject)comboKwgroup.SelectedItem).Id;

@@ -26,8 +26,8 @@ namespace App.Api
                 return 0;
             }
 
-            string task_url = Apiconfig.baseurl + string.Format("task/add2?user={0}&pw={1}", UrlEncode(Convert.ToString(LoinUser.user)), UrlEncode(Convert.ToString(LoinUser.pw)));
-            string post_data = string.Format("num={0}&ai_type={1}&need_pic=1&keywords={2}&v={3}&site={4}", UrlEncode(num), UrlEncode(Convert.ToString(aimodel.type_id)), UrlEncode(keywords), UrlEncode(Convert.ToString(Form1.ver)), UrlEncode(site));
+            string task_url = Apiconfig.baseurl + string.Format("task/add2?user={0}&pw={1}", UrlEncode(LoinUser.user), UrlEncode(LoinUser.pw));
+            string post_data = string.Format("num={0}&ai_type={1}&need_pic=1&keywords={2}&v={3}&site={4}", UrlEncode(num), UrlEncode(Convert.ToString(aimodel.type_id)), UrlEncode(keywords), UrlEncode(Form1.ver), UrlEncode(site));
 
             string result = NetHelper.PostWebRequestApi(task_url, post_data);
 
@@ -54,7 +54,7 @@ namespace App.Api
         public static TaskinfoResult.Root Info(string task_id) {
             try
             {
-                string task_url = Apiconfig.baseurl + string.Format("task/info?user={0}&pw={1}", UrlEncode(Convert.ToString(LoinUser.user)), UrlEncode(Convert.ToString(LoinUser.pw)));
+                string task_url = Apiconfig.baseurl + string.Format("task/info?user={0}&pw={1}", UrlEncode(LoinUser.user), UrlEncode(LoinUser.pw));
                 string post_data = string.Format("task_id={0}", UrlEncode(task_id));
 
                 string result = NetHelper.PostWebRequestApi(task_url, post_data);
@@ -83,8 +83,8 @@ namespace App.Api
 
             try
             {
-                string task_url = Apiconfig.baseurl + string.Format("task/getarticle?user={0}&pw={1}", UrlEncode(Convert.ToString(LoinUser.user)), UrlEncode(Convert.ToString(LoinUser.pw)));
-                string post_data = string.Format("task_id={0}&skip={1}", UrlEncode(task_id), UrlEncode(skip.ToString()));
+                string task_url = Apiconfig.baseurl + string.Format("task/getarticle?user={0}&pw={1}", UrlEncode(LoinUser.user), UrlEncode(LoinUser.pw));
+                string post_data = string.Format("task_id={0}&skip={1}", UrlEncode(task_id), UrlEncode(skip));
 
                 string result = NetHelper.PostWebRequestApi(task_url, post_data);
 

@@ -24,7 +24,7 @@ namespace App.Db
             job.count = count;
             job.created_at = StrHelper.getUnixtime();
             job.task_id = task_id;
-            var ret = job.insert();
+            job.insert();
         }
 
 

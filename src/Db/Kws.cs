@@ -146,7 +146,6 @@ namespace App.Db
             try
             {
                 int kwscount = 0;
-                List<Kw> kws = new List<Kw>();
                 sqlite db = new sqlite();
 
                 // The explicit "is NULL" branch is needed because NOT LIKE on a NULL status is not
@@ -186,7 +185,6 @@ namespace App.Db
             try
             {
                 int kwscount = 0;
-                List<Kw> kws = new List<Kw>();
                 sqlite db = new sqlite();
 
                 string sql = "SELECT count(*) from kws where kwgroup_id=" + kwgroupid.ToString();
@@ -219,7 +217,6 @@ namespace App.Db
             try
             {
                 int kwscount = 0;
-                List<Kw> kws = new List<Kw>();
                 sqlite db = new sqlite();
 
                 string sql = "SELECT count(*) from kws ";
@@ -338,7 +335,6 @@ namespace App.Db
         /// </summary>
         public static int addkwgroup(string name)
         {
-            List<string> sqls = new List<string>();
             string sql = string.Format
                     (@"INSERT INTO kwgroups(name) 
                                     SELECT '{0}'

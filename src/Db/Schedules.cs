@@ -66,8 +66,6 @@ namespace App.Db
             {
                 List<Schedule> list = new List<Schedule>();
                 sqlite db = new sqlite();
-                string day = DateTime.Now.ToString("yyyy-MM-dd 00:00:00");
-                long daytime = StrHelper.timetoUnixtime(day);
                 string sql1 = "SELECT  *  FROM schedules" ;
                 var result = db.query(sql1);
                 while (result.Read())
@@ -106,11 +104,7 @@ namespace App.Db
             {
                 Schedule model = new Schedule();
                 sqlite db = new sqlite();
-
-
-                string cols = "*";
-
-                string sql = "SELECT  " + cols + "  FROM schedules where id = " + id.ToString();
+                string sql = "SELECT  *  FROM schedules where id = " + id.ToString();
                 var result = db.query(sql);
                 while (result.Read())
                 {

@@ -26,7 +26,6 @@ namespace App.Models
         public int insert()
         {
             App.Db.sqlite db = new Db.sqlite();
-            db = new Db.sqlite();
             string sql = string.Format("REPLACE  INTO articles(\"job_id\", \"aid\", \"name\", \"icon\", \"screenshots\", \"keyword\", \"description\", \"content\", \"time\", \"atime\",\"site_id\",\"okeyword\") select {0}, {1}, '{2}', '{3}', '{4}', '{5}', '{6}', '{7}', {8}, '{9}',{10},'{11}'\n" +
                 "where not exists (select * from articles where name='{2}' and job_id={0})", job_id, aid, name.Replace("'", "\""), App.Tools.StrHelper.sqlEscape(icon), App.Tools.StrHelper.sqlEscape(screenshots), keyword.Replace("'", "\""), description.Replace("'", "\""), content.Replace("'", "\""), time, App.Tools.StrHelper.sqlEscape(atime), site_id, App.Tools.StrHelper.sqlEscape(okeyword));
             int lastid = db.insert(sql);

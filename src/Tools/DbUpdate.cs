@@ -26,11 +26,7 @@ namespace App.Tools
             catch
             {
             }
-            string dir = "dbback", days = 3.ToString();
-            DeleteOldFiles(dir, Convert.ToInt32(days));
-
-
-
+            DeleteOldFiles("dbback", 3);
         }
         /// <summary>
         /// True while kws.status is still declared integer. Update_1_7 recreates the column as
@@ -77,10 +73,9 @@ namespace App.Tools
         {
             var sqlite = new App.Db.sqlite();
             string t = System.DateTime.Now.ToString("yyyyMMddHHmmss");
-            string sql1 = "";
             // The old table is kept under a timestamped name. SELECT * copies by position, so the
             // old table must have exactly these four columns in this order.
-            sql1 = @"ALTER TABLE kws RENAME TO ""_kws_" + t + @""";
+            string sql = @"ALTER TABLE kws RENAME TO ""_kws_" + t + @""";
 CREATE TABLE kws(
 ""id"" INTEGER NOT NULL PRIMARY KEY AUTOINCREMENT,
 ""name"" TEXT,
@@ -88,16 +83,13 @@ CREATE TABLE kws(
 ""status"" text
  default '0');
 INSERT INTO kws SELECT * FROM _kws_" + t;
-            int r1 = sqlite.execute(sql1);
+            sqlite.execute(sql);
             return true;
         }
         public static bool Update_1_7_1()
         {
             var sqlite = new App.Db.sqlite();
-            string t = System.DateTime.Now.ToString("yyyyMMddHHmmss");
-            string sql1 = "";
-            sql1 = "ALTER TABLE articles ADD COLUMN okeyword TEXT;";
-            int r1 = sqlite.execute(sql1);
+            sqlite.execute("ALTER TABLE articles ADD COLUMN okeyword TEXT;");
             return true;
         }
         /// <summary>

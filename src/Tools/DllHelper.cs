@@ -55,9 +55,6 @@ namespace App.Tools
                 object obj = Activator.CreateInstance(tp);
                 MethodInfo mf1 = tp.GetMethod("ver");
                 string res = (string)mf1.Invoke(obj, new object[] { });
-                ass = null;
-                tp = null;
-                obj = null;
                 return res;
             }
             catch {
@@ -163,9 +160,6 @@ namespace App.Tools
                         intro = res,
                         path = dir.FullName + "/Post.dll"
                     };
-                    ass = null;
-                    tp = null;
-                    obj = null;
                     dllslist.Add(p);
                 }
                 catch

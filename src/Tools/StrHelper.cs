@@ -27,24 +27,19 @@ namespace App.Tools
         /// <returns></returns>
         public static string replaceOnce(string str, string rstr, string cstr)
         {
-            string sKW = cstr;
-            string replaceUrl = rstr;
-            string data = str;
             //防止子字符串重复，在两边添加标识
-
-
-            data = "=)=)=)=)=)=)" + data + "=)=)=)=)=)=)";
+            str = "=)=)=)=)=)=)" + str + "=)=)=)=)=)=)";
             // Empty pieces stay: they stand between adjacent occurrences, which the rebuild keeps.
-            List<string> llstk = new List<string>(data.Split(new string[] { sKW }, System.StringSplitOptions.None));
+            List<string> llstk = new List<string>(str.Split(new string[] { cstr }, System.StringSplitOptions.None));
             string newart = "";
             for (int i = 0; i < llstk.Count; i++)
             {
                 if (i == 0)
                     newart = llstk[i];
                 else if (i == 1)
-                    newart += replaceUrl + llstk[i];
+                    newart += rstr + llstk[i];
                 else
-                    newart += sKW + llstk[i];
+                    newart += cstr + llstk[i];
             }
             newart = newart.Replace("=)=)=)=)=)=)", "");
             return newart;
@@ -52,11 +47,8 @@ namespace App.Tools
         }
         public static string replaceOnceReg(string str, string rstr, string cstr)
         {
-           
-            string newart = str;
             Regex reg = new Regex(rstr);
-            newart = reg.Replace(newart, cstr, 1);
-            return newart;
+            return reg.Replace(str, cstr, 1);
         }
         public static string getSubString(string strSource, string strIndexOf, string strLastOf)
         {
@@ -107,11 +99,9 @@ namespace App.Tools
         public static string safefilename(string illegal)
         {
 
-            string regexPattern = new string(Path.GetInvalidFileNameChars()) + new string(Path.GetInvalidPathChars());//去掉文件名和路径中的非法字符
+            string invalidChars = new string(Path.GetInvalidFileNameChars()) + new string(Path.GetInvalidPathChars());//去掉文件名和路径中的非法字符
 
-            string regexReplace = regexPattern;
-
-            foreach (char r in regexReplace)
+            foreach (char r in invalidChars)
             {
                 illegal = illegal.Replace(r.ToString(), "");
             }
