@@ -399,21 +399,21 @@ namespace App
 
         private void kryptonLinkLabel2_LinkClicked(object sender, EventArgs e)
         {
-            Site haddSite;
+            Site columnsite;
             try
             {
                 if (isadd)
                 {
                     // Add mode uses the first parsed line. With none, indexing throws and the
                     // catch shows 请先填写站点信息.
-                    haddSite = AddSiteList[0];
+                    columnsite = AddSiteList[0];
                 }
                 else
                 {
                     // Edit mode passes the current form values, read through the Site getter.
-                    haddSite = Site;
+                    columnsite = Site;
                 }
-                var dlg = new GetSiteColumn(haddSite);
+                var dlg = new GetSiteColumn(columnsite);
                 if (dlg.ShowDialog() == DialogResult.OK)
                 {
                     List<String> ids = dlg.ids;
@@ -474,10 +474,10 @@ namespace App
                     // The module receives one JSON object with Article and Site properties, e.g.
                     // {"Article":{...},"Site":{...}}.
                     string json = JsonConvert.SerializeObject(new { Article = article, Site = postsite });
-                    string returnCount = DllHelper.post(postsite, json);
+                    string postResult = DllHelper.post(postsite, json);
 
                     // Whatever string the module returns is shown as is.
-                    ui(() => KryptonMessageBox.Show(returnCount, "返回", MessageBoxButtons.OK, KryptonMessageBoxIcon.Information));
+                    ui(() => KryptonMessageBox.Show(postResult, "返回", MessageBoxButtons.OK, KryptonMessageBoxIcon.Information));
                 }
                 catch (Exception ex)
                 {

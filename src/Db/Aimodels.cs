@@ -68,12 +68,12 @@ namespace App.Db
        {
            try
            {
-               var article = new Aimodel();
+               var aimodel = new Aimodel();
                var sqlite = new sqlite();
                var reader = sqlite.query("SELECT * from aimodels where id=" + id.ToString());
                while (reader.Read())
                {
-                   article = new Aimodel
+                   aimodel = new Aimodel
                    {
                        id = int.Parse(reader["id"].ToString()),
                        name = reader["name"].ToString(),
@@ -85,7 +85,7 @@ namespace App.Db
                }
                reader.Close();
                sqlite.close();
-               return article;
+               return aimodel;
            }
            catch (Exception ex)
            {

@@ -38,10 +38,10 @@ namespace App.Db
                 var item = new Models.Job();
                 var sqlite = new sqlite();
 
-                string queryStr2 = "SELECT  *  FROM jobs  where id=" + int.Parse(id);
+                string queryStr = "SELECT  *  FROM jobs  where id=" + int.Parse(id);
 
 
-               var reader = sqlite.query(queryStr2);
+               var reader = sqlite.query(queryStr);
                 
                  while (reader.Read())
                  {
@@ -86,7 +86,7 @@ namespace App.Db
 
                 string where = "";
                 // The \r\n is only whitespace inside the SQL.
-                string queryStr2 = "SELECT  count(*)  FROM jobs \r\nleft  JOIN sites on jobs.site_id = sites.id";
+                string queryStr = "SELECT  count(*)  FROM jobs \r\nleft  JOIN sites on jobs.site_id = sites.id";
                 if (status != "")
                 {
                     where += "jobs.status=" + int.Parse(status);
@@ -111,9 +111,9 @@ namespace App.Db
 
                 if (where != "")
                 {
-                    queryStr2 = queryStr2 + " where " + where ;
+                    queryStr = queryStr + " where " + where ;
                 }
-                var reader = sqlite.query(queryStr2);
+                var reader = sqlite.query(queryStr);
                  while (reader.Read())
                  {
 
@@ -141,7 +141,7 @@ namespace App.Db
                 var sqlite = new sqlite();
 
                 string where = "";
-                string queryStr2 = "SELECT  jobs.*,sites.name as sitename  FROM jobs \r\nleft  JOIN sites on jobs.site_id = sites.id ";
+                string queryStr = "SELECT  jobs.*,sites.name as sitename  FROM jobs \r\nleft  JOIN sites on jobs.site_id = sites.id ";
                 if (status != "")
                 {
                     where += "jobs.status=" + int.Parse(status);
@@ -164,10 +164,10 @@ namespace App.Db
 
                 if (where != "")
                 {
-                    queryStr2 = queryStr2 + " where " + where ;
+                    queryStr = queryStr + " where " + where ;
                 }
-                queryStr2 += " order by created_at desc  limit 100";
-               var reader = sqlite.query(queryStr2);
+                queryStr += " order by created_at desc  limit 100";
+               var reader = sqlite.query(queryStr);
                  while (reader.Read())
                  {
                      list.Add(new Models.Job
@@ -208,13 +208,13 @@ namespace App.Db
                 var sqlite = new sqlite();
               
 
-                string queryStr2 = "SELECT  jobs.*,sites.name as sitename  FROM jobs \r\nleft  JOIN sites on jobs.site_id = sites.id";
+                string queryStr = "SELECT  jobs.*,sites.name as sitename  FROM jobs \r\nleft  JOIN sites on jobs.site_id = sites.id";
                 if (where != "")
                 {
-                    queryStr2 = queryStr2 + " where " + where;
+                    queryStr = queryStr + " where " + where;
                 }
-                queryStr2 += " limit 100";
-                var reader = sqlite.query(queryStr2);
+                queryStr += " limit 100";
+                var reader = sqlite.query(queryStr);
                 while (reader.Read())
                 {
                     list.Add(new Models.Job
@@ -255,7 +255,7 @@ namespace App.Db
                 var sqlite = new sqlite();
 
                 string where = "";
-                string queryStr2 = "SELECT  jobs.*,sites.name as sitename  FROM jobs \r\nleft  JOIN sites on jobs.site_id = sites.id";
+                string queryStr = "SELECT  jobs.*,sites.name as sitename  FROM jobs \r\nleft  JOIN sites on jobs.site_id = sites.id";
                 if (status != "")
                 {
                     where += "jobs.status=" + int.Parse(status);
@@ -278,12 +278,12 @@ namespace App.Db
 
                 if (where != "")
                 {
-                    queryStr2 = queryStr2 + " where " + where;
+                    queryStr = queryStr + " where " + where;
                 }
 
 
-                queryStr2 = queryStr2 + "  limit " + ((page - 1) * 100).ToString() + ",100";
-                var reader = sqlite.query(queryStr2);
+                queryStr = queryStr + "  limit " + ((page - 1) * 100).ToString() + ",100";
+                var reader = sqlite.query(queryStr);
                  while (reader.Read())
                  {
                      list.Add(new Models.Job

@@ -26,8 +26,8 @@ namespace App.Db
                 long daytime = StrHelper.timetoUnixtime(day);
                 // Single quotes are doubled so the value stays inside the SQL literal. A null time
                 // is treated as an empty string.
-                string sql1 = "SELECT  *  FROM schedules  where time='" + (time ?? "").Replace("'", "''") + "' and lasttime<" + daytime;
-                var result = db.query(sql1);
+                string sql = "SELECT  *  FROM schedules  where time='" + (time ?? "").Replace("'", "''") + "' and lasttime<" + daytime;
+                var result = db.query(sql);
                 while (result.Read())
                 {
                     Schedule model = new Schedule();
@@ -66,8 +66,8 @@ namespace App.Db
             {
                 List<Schedule> list = new List<Schedule>();
                 sqlite db = new sqlite();
-                string sql1 = "SELECT  *  FROM schedules" ;
-                var result = db.query(sql1);
+                string sql = "SELECT  *  FROM schedules" ;
+                var result = db.query(sql);
                 while (result.Read())
                 {
                     Schedule model = new Schedule();

@@ -53,8 +53,8 @@ namespace App.Tools
                 Assembly ass = System.Reflection.Assembly.Load(bt);
                 Type tp = ass.GetType("Ralvanor.Post.Ralvanor");
                 object obj = Activator.CreateInstance(tp);
-                MethodInfo mf1 = tp.GetMethod("ver");
-                string res = (string)mf1.Invoke(obj, new object[] { });
+                MethodInfo method = tp.GetMethod("ver");
+                string res = (string)method.Invoke(obj, new object[] { });
                 return res;
             }
             catch {
@@ -92,8 +92,8 @@ namespace App.Tools
                 ass_ext =System.Reflection.Assembly.Load(bt);
                 tp_ext = ass_ext.GetType("Ralvanor.Post.Ralvanor");
                 obj_ext = Activator.CreateInstance(tp_ext);
-                MethodInfo mf1 = tp_ext.GetMethod("extControl");
-                Control res =(Control) mf1.Invoke(obj_ext, new object[] { argstr });
+                MethodInfo method = tp_ext.GetMethod("extControl");
+                Control res =(Control) method.Invoke(obj_ext, new object[] { argstr });
               
                 return res;
             }
@@ -111,8 +111,8 @@ namespace App.Tools
             try
             {
                 
-                MethodInfo mf1 = tp_ext.GetMethod("getExtconfig");
-                string res = (string)mf1.Invoke(obj_ext, new object[] { });
+                MethodInfo method = tp_ext.GetMethod("getExtconfig");
+                string res = (string)method.Invoke(obj_ext, new object[] { });
                 return res;
             }
             catch {
@@ -152,8 +152,8 @@ namespace App.Tools
                     Assembly ass = System.Reflection.Assembly.Load(bt);
                     Type tp = ass.GetType("Ralvanor.Post.Ralvanor");
                     object obj = Activator.CreateInstance(tp);
-                    MethodInfo mf1 = tp.GetMethod("intro");
-                    string res = (string)mf1.Invoke(obj, new object[] { });
+                    MethodInfo method = tp.GetMethod("intro");
+                    string res = (string)method.Invoke(obj, new object[] { });
                     var p = new PostDll()
                     {
                         name = dir.Name,
@@ -200,8 +200,8 @@ namespace App.Tools
                 Assembly ass = ass_post.GetOrAdd(Convert.ToBase64String(System.Security.Cryptography.SHA256.Create().ComputeHash(bt)), key => System.Reflection.Assembly.Load(bt));
                 Type tp = ass.GetType("Ralvanor.Post.Ralvanor");
                 object obj = Activator.CreateInstance(tp);
-                MethodInfo mf1 = tp.GetMethod("Post");
-                res = (string)mf1.Invoke(obj, new object[] { datajson });
+                MethodInfo method = tp.GetMethod("Post");
+                res = (string)method.Invoke(obj, new object[] { datajson });
             }
             catch (System.Exception e)
             {
@@ -251,8 +251,8 @@ namespace App.Tools
             Assembly ass = System.Reflection.Assembly.Load(bt);
             Type tp = ass.GetType("Ralvanor.Post.Ralvanor");
             object obj2 = Activator.CreateInstance(tp);
-            MethodInfo mf1 = tp.GetMethod("GetColumns");
-            List<object> res = (List<object>)mf1.Invoke(obj2, new object[] { postArticleJson });
+            MethodInfo method = tp.GetMethod("GetColumns");
+            List<object> res = (List<object>)method.Invoke(obj2, new object[] { postArticleJson });
 
             return res;
         }

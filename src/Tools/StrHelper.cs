@@ -30,16 +30,16 @@ namespace App.Tools
             //防止子字符串重复，在两边添加标识
             str = "=)=)=)=)=)=)" + str + "=)=)=)=)=)=)";
             // Empty pieces stay: they stand between adjacent occurrences, which the rebuild keeps.
-            List<string> llstk = new List<string>(str.Split(new string[] { cstr }, System.StringSplitOptions.None));
+            List<string> pieces = new List<string>(str.Split(new string[] { cstr }, System.StringSplitOptions.None));
             string newart = "";
-            for (int i = 0; i < llstk.Count; i++)
+            for (int i = 0; i < pieces.Count; i++)
             {
                 if (i == 0)
-                    newart = llstk[i];
+                    newart = pieces[i];
                 else if (i == 1)
-                    newart += rstr + llstk[i];
+                    newart += rstr + pieces[i];
                 else
-                    newart += cstr + llstk[i];
+                    newart += cstr + pieces[i];
             }
             newart = newart.Replace("=)=)=)=)=)=)", "");
             return newart;
