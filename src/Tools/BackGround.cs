@@ -360,15 +360,9 @@ namespace App.Tools
                                     try
                                     {
                                         //检测通过，发送任务
-                                        {
-                                            #region 增加新方法
-
-                                            // The site id is added before the steps below, so it
-                                            // is still published if those steps throw.
-                                            site_ids.Add(schedule.site.id);
-
-                                            #endregion 增加新方法
-                                        }
+                                        // The site id is added before the steps below, so it
+                                        // is still published if those steps throw.
+                                        site_ids.Add(schedule.site.id);
                                         Nlogger.Job.Info("启动计划任务任务" + schedule.site.name);
                                         Nlogger.Default.Info("启动计划任务任务" + schedule.site.name);
 
@@ -388,11 +382,7 @@ namespace App.Tools
                                 // site_ids is empty.
                                 Thread.Sleep(5000);
 
-                                {
-                                    #region 发布任务
-                                    Api.Task.publishonesite(site_ids);
-                                    #endregion 发布任务
-                                }
+                                Api.Task.publishonesite(site_ids);
                                 if (site_ids.Count > 0)
                                 {
                                     datagridview.Invoke((System.Windows.Forms.MethodInvoker)(() => Jobs.reloadjobtable(datagridview, "", "", "")));
