@@ -12,7 +12,7 @@ namespace App.Api
             try
             {
                 string apiUrl = Apiconfig.baseurl + string.Format("postdll/list?user={0}&pw={1}", System.Uri.EscapeDataString(App.Models.LoinUser.user ?? ""), System.Uri.EscapeDataString(App.Models.LoinUser.pw ?? ""));
-                string postdata = string.Format("");
+                string postdata = "";
                 var jsonStr = NetHelper.PostWebRequestApi(apiUrl, postdata);
                 var model = JsonConvert.DeserializeObject<Root>(jsonStr);
                 if (model.code == 0)

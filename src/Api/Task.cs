@@ -156,14 +156,14 @@ namespace App.Api
                 foreach (int siteid in siteids) {
                     var site = Db.Sites.getSite(siteid);
 
-                    int unused=Db.Kws.getUnusedKwsCount(site.kwgroup_id, site.allowkwrepeat>0 ? true : false, siteid);
+                    int unused=Db.Kws.getUnusedKwsCount(site.kwgroup_id, site.allowkwrepeat>0, siteid);
 
                     if (!kcount_dic.ContainsKey(site.kwgroup_id)) {
                         kcount_dic.Add(site.kwgroup_id, 0);
                     }
 
                     if (unused < site.count + kcount_dic[site.kwgroup_id]) {
-                        Krypton.Toolkit.KryptonMessageBox.Show("关键词分组 [" + Db.Kws.getkwgroup(site.kwgroup_id).name.ToString() + "] 中的关键词不足以生成此次任务，请先添加关键词。", "请注意", System.Windows.Forms.MessageBoxButtons.OK, Krypton.Toolkit.KryptonMessageBoxIcon.Stop);
+                        Krypton.Toolkit.KryptonMessageBox.Show("关键词分组 [" + Db.Kws.getkwgroup(site.kwgroup_id).name + "] 中的关键词不足以生成此次任务，请先添加关键词。", "请注意", System.Windows.Forms.MessageBoxButtons.OK, Krypton.Toolkit.KryptonMessageBoxIcon.Stop);
                         return;
                     }
 

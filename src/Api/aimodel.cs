@@ -14,7 +14,7 @@ namespace App.Api
             try
             {
                 string apiUrl = Apiconfig.baseurl + string.Format("aimodel/list?user={0}&pw={1}", System.Uri.EscapeDataString(Models.LoinUser.user ?? ""), System.Uri.EscapeDataString(Models.LoinUser.pw ?? ""));
-                string postdata = string.Format("");
+                string postdata = "";
                 var jsonStr = NetHelper.PostWebRequestApi(apiUrl, postdata);
                 var model = JsonConvert.DeserializeObject<List<App.Models.Aimodel>>(jsonStr);
                 // Cleared only once the new list is in hand, so a failed request keeps the old

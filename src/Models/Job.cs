@@ -33,13 +33,13 @@ namespace App.Models
                 
                 // The dictionary is rebuilt on every read. A status outside -1..3 makes the
                 // indexer throw KeyNotFoundException.
-                var list = new Dictionary<int, string>();
-                list.Add((int)STATUS.Error, "错误" );
-                list.Add((int)STATUS.WaitForGen , "生成中" );
-                list.Add((int)STATUS.WaitForDownload, "等待拉取" );
-                list.Add((int)STATUS.WaitForPublish, "等待发布" );
-                list.Add((int)STATUS.OK, "已完成" );
-                return list[status];
+                var status_names = new Dictionary<int, string>();
+                status_names.Add((int)STATUS.Error, "错误" );
+                status_names.Add((int)STATUS.WaitForGen , "生成中" );
+                status_names.Add((int)STATUS.WaitForDownload, "等待拉取" );
+                status_names.Add((int)STATUS.WaitForPublish, "等待发布" );
+                status_names.Add((int)STATUS.OK, "已完成" );
+                return status_names[status];
             }
         }
 
