@@ -304,27 +304,25 @@ namespace App.Db
         /// </summary>
         public static int insertkws(List<string> kws, int kwgroup_id)
         {
-            List<string> sql = new List<string>();
-            int j = 0;
+            List<string> sqllist = new List<string>();
             foreach (string kw in kws)
             {
                 if (kw.Trim() == "")
                 {
                     continue;
                 }
-                string sql1 = string.Format
+                string sql = string.Format
                     (@"INSERT INTO kws(name,kwgroup_id,status) 
                                     SELECT '{0}', {1},''
                                     WHERE NOT EXISTS(SELECT 1 FROM kws WHERE name = '{0}' AND kwgroup_id = {1});"
                     , kw.Trim().Replace("'", "''"), kwgroup_id);
 
-                sql.Add(sql1);
-                j++;
+                sqllist.Add(sql);
             }
             sqlite db = new sqlite();
             // All inserts are passed to transactionInsert as one batch. Its result is the return
             // value.
-            int i = db.transactionInsert(sql);
+            int i = db.transactionInsert(sqllist);
             return i;
         }
 
