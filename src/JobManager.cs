@@ -129,8 +129,8 @@ public class JobManager : KryptonForm
             }
         }
 
-        // Unlike re-fetch, this keeps the articles and only resets status to WaitForPublish and the posted
-        // count to zero.
+        // Unlike re-fetch, this keeps the articles and only resets status to WaitForPublish and
+        // the posted count to zero.
         foreach (DataGridViewRow dv in dataGridView2.SelectedRows)
         {
             var jobid = dv.Cells[0].Value.ToString();

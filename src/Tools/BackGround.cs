@@ -48,8 +48,8 @@ namespace App.Tools
                             if (info.data != null)
                             {
                                 job.comp_count = info.data.finish_num;
-                                // comp_count is always copied, but status becomes WaitForDownload only when
-                                // finish_num equals num exactly.
+                                // comp_count is always copied, but status becomes WaitForDownload
+                                // only when finish_num equals num exactly.
                                 if (info.data.finish_num == info.data.num)
                                 {
                                     job.status = (int)Job.STATUS.WaitForDownload;
